@@ -6,7 +6,7 @@
 using System.Threading.Tasks;
 using Obsalin;
 using Obsalin.Model;
-using SunnyUI;
+using Sunny.UI;
 
 namespace Obsalin
 {

@@ -1,0 +1,10 @@
+namespace Obsalin
+{
+    public class IndonetworkUserImages
+    {
+    }
+
+    public class IndonetworkShowroomAddress
+    {
+    }
+}
