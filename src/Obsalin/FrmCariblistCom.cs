@@ -104,7 +104,7 @@ namespace Obsalin
                 if (Session.Targets.Count == 0) return;
                 foreach (var target in Session.Targets)
                 {
-                    if (filters.Any(f => target.Url.Contains(f.Trim())))
+                    if (filters.Any(f => target.Url.Contains(f)))
                     {
                         Session.JmlIgnored++;
                         logs.Add(new Log { Message = $"Ignored {target.Url}: blocked address" });

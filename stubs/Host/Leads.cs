@@ -1,6 +1,4 @@
 // Stand-in for the host program's lead model: only the members the plug-in sets.
-using System;
-
 namespace Obsalin.Shared.Application
 {
     public class LeadTarget
@@ -20,7 +18,6 @@ namespace Obsalin.Shared.Application
 
     public class Log
     {
-        public DateTime Time { get; set; } = DateTime.Now;
         public string Message { get; set; }
     }
 }
