@@ -1,76 +1,32 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using Obsalin.Shared.Application;
 
 namespace Obsalin
 {
 	public class AppSession
 	{
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private string code;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private string name;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private string lastProcess;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private string searchKeyword;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private string category;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private int targetLimit;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private bool isDebug;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private bool isLoadImage;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private int page;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private int scrollKe;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private bool isProcessing;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private bool isStopScroll;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private AppSettings cfg;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private List<LeadTarget> targets;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private List<Lead> results;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private List<Log> logs;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private List<string> listIds;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private List<string> listIdsStr;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private int jmlInsert;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private int jmlUpdate;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private int jmlIgnored;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private DateTime lastUpdate;
 
 		public string Code
