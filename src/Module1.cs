@@ -7,19 +7,18 @@ using System.Text;
 
 internal class Module1
 {
-    public static string SERT(string e, int n)
+    public static string SERT(string text, int key)
     {
         if (Assembly.GetExecutingAssembly().FullName == Assembly.GetCallingAssembly().FullName)
         {
-            StringBuilder x = new StringBuilder();
+            StringBuilder result = new StringBuilder();
 
-            for (int by = 0; by < e.Length; by += 1)
+            for (int i = 0; i < text.Length; i += 1)
             {
-                char @do = e[by];
                 // Casting back to char keeps only the low 16 bits of the int XOR result.
-                x.Append((char)(@do ^ n));
+                result.Append((char)(text[i] ^ key));
             }
-            return x.ToString();
+            return result.ToString();
         }
         return null;
     }
