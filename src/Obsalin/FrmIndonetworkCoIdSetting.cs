@@ -192,25 +192,25 @@ namespace Obsalin
 
             try
             {
-                string latest;
+                string prefix;
                 FilterPhoneInitial.Text = FilterPhoneInitial.Text.Replace("\uE5E1", "");
                 Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
 
                 if (!string.IsNullOrEmpty(PhoneFormat.Text) && !string.IsNullOrEmpty(FilterPhoneInitial.Text))
                 {
-                    latest = StringHelper.GetBetween(PhoneFormat.Text, "儬", "玵");
+                    prefix = StringHelper.GetBetween(PhoneFormat.Text, "儬", "玵");
 
                     if (!string.IsNullOrEmpty(FilterPhoneInitial.Text))
                     {
                         var lines = FilterPhoneInitial.Text.Split("ꌤ", StringSplitOptions.None);
-                        List<string> News = new List<string>();
+                        List<string> NewLines = new List<string>();
 
                         foreach (var line in lines)
                         {
-                            News.Add(latest + line + "艌艌");
+                            NewLines.Add(prefix + line + "艌艌");
                         }
 
-                        NewTxt = string.Join("囄囈", News);
+                        NewTxt = string.Join("囄囈", NewLines);
                     }
                 }
             }
